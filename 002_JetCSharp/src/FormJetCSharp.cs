@@ -1175,7 +1175,7 @@ namespace JetCSharp
 
         private void MenuHelpAbout_Click(object sender, EventArgs e)
         {
-            ZalsaRixLicense license = ZalsaRixLicense.Freeware;
+            ZalsaRixLicense license = ZalsaRixLicense.Free;
             FormAbout.Show(this, "JetC#", Application.ProductVersion, "2010", Resources.JetCSharp.ToBitmap(),
                 license, ".NET Framework " + Environment.Version.ToString());
         }
