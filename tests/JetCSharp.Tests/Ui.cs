@@ -33,8 +33,14 @@ namespace JetCSharp.Tests
                 Directory.Delete(home, true);
             }
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
+            // Mono's file dialogs open on the desktop folder when they have no last folder.
+            Directory.CreateDirectory(Path.Combine(home, "desktop"));
+            Directory.CreateDirectory(Path.Combine(home, "config"));
+            File.WriteAllText(Path.Combine(home, "config", "user-dirs.dirs"), "XDG_DESKTOP_DIR=\"" + Path.Combine(home, "desktop") + "\"\n");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            // The output folder is made by the program's first start, which only one test runs.
+            Directory.CreateDirectory(Program.GetOutputFolderName());
 
             var thread = new Thread(() =>
             {
@@ -59,7 +65,7 @@ namespace JetCSharp.Tests
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             });
-            if (!done.Wait(TimeSpan.FromMinutes(2)))
+            if (!done.Wait(TimeSpan.FromMinutes(1)))
             {
                 throw new TimeoutException("A window was left open.");
             }
@@ -74,15 +80,19 @@ namespace JetCSharp.Tests
         /// </summary>
         public static void Answer(Func<Form, bool> match, Action<Form> act)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form seen = null;
             timer.Tick += (sender, e) =>
             {
+                // A window is answered once it has stood open for a whole tick, when its own
+                // opening work is done.
                 Form form = Application.OpenForms.Cast<Form>().ToList().LastOrDefault(f => f.Visible && match(f));
-                if (form != null)
+                if (form != null && form == seen)
                 {
                     timer.Dispose();
                     act(form);
                 }
+                seen = form;
             };
             timer.Start();
         }
@@ -93,17 +103,55 @@ namespace JetCSharp.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with the button of that text; returns a reader of its title.
+        /// Answers the next message boxes, one button each in turn; returns a reader of their titles.
         /// </summary>
-        public static Func<string> AnswerMessage(string button)
+        public static Func<string> AnswerMessage(params string[] buttons)
         {
-            string title = null;
-            Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+            string titles = "";
+            Form previous = null;
+            Action<int> next = null;
+            next = i => Answer(f => f.GetType().Name == "MessageBoxForm" && f != previous, f =>
             {
-                title = f.Text;
-                f.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+                titles += f.Text + ";";
+                previous = f;
+                f.Controls.OfType<Button>().Single(b => b.Text == buttons[i]).PerformClick();
+                if (i + 1 < buttons.Length)
+                {
+                    next(i + 1);
+                }
             });
-            return () => title;
+            next(0);
+            return () => titles;
+        }
+
+        /// <summary>
+        /// Answers the next open or save dialog with a path typed into its file name box.
+        /// </summary>
+        public static void AnswerFile(string path)
+        {
+            Answer(f => f.GetType().Name == "DialogForm", f =>
+            {
+                Label label = f.Controls.OfType<Label>().Single(l => l.Text == "File name:");
+                f.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path;
+                f.Controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        public static FormJetCSharp ShowMain()
+        {
+            var form = new FormJetCSharp();
+            form.Show();
+            return form;
+        }
+
+        /// <summary>
+        /// A new folder for the files of one test.
+        /// </summary>
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "JetCSharp.Tests", "files", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
@@ -118,7 +166,20 @@ namespace JetCSharp.Tests
 
         public static void Menu(Form form, string name)
         {
-            form.MainMenuStrip.Items.Find(name, true).Single().PerformClick();
+            MenuItem(form.MainMenuStrip.Items, name).PerformClick();
+        }
+
+        static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+            {
+                ToolStripMenuItem found = (item.Name == name) ? item : MenuItem(item.DropDownItems, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
     }
 }
