@@ -7,6 +7,7 @@ namespace JetCSharp.Insert_Forms
 	public class FormInsertBlock : Form
 	{
 		private System.ComponentModel.IContainer components = null;
+		private ListBox listBoxType;
 		private Button buttonInsert;
 		private Label labelSample;
 		private Button buttonCancel;
@@ -14,17 +15,20 @@ namespace JetCSharp.Insert_Forms
 		private TextBox textBoxName;
 		private CheckBox checkBoxStatic;
 		private Label label4;
+		private Label label3;
 		private ListBox listBoxAccessories;
 		private Label label2;
 		private Label label1;
 		
 		private string blockType;
 		private bool accessories;
+		private bool typed;
 		private string block;
 		
 		/// <summary>
-		/// blockType is the keyword of the block, e.g. "struct"; accessories says whether the
-		/// access list is offered (a namespace has none). Only a class offers static.
+		/// blockType is the keyword of the block, e.g. "struct", or "method" or "property" for a
+		/// member, which has a type; accessories says whether the access list is offered (a
+		/// namespace has none). A class and the members can be static.
 		/// </summary>
 		public FormInsertBlock(string blockType, bool accessories)
 		{
@@ -32,12 +36,20 @@ namespace JetCSharp.Insert_Forms
 			
 			this.blockType = blockType;
 			this.accessories = accessories;
+			typed = (blockType == "method" || blockType == "property");
+			if (blockType == "method") {
+				listBoxType.Items.Insert(0, "void");
+			}
 			string title = blockType.Substring(0, 1).ToUpper() + blockType.Substring(1);
 			Text = "Insert " + title;
 			label1.Text = "Insert " + blockType + " to code :";
 			textBoxName.Text = title + "1";
 			label2.Visible = listBoxAccessories.Visible = accessories;
-			checkBoxStatic.Visible = (blockType == "class");
+			label3.Visible = listBoxType.Visible = typed;
+			checkBoxStatic.Visible = (typed || blockType == "class");
+			if (!typed) {
+				label4.Left = textBoxName.Left = listBoxType.Left;
+			}
 		}
 
 		protected override void Dispose(bool disposing)
@@ -53,6 +65,8 @@ namespace JetCSharp.Insert_Forms
 			this.label1 = new Label();
 			this.label2 = new Label();
 			this.listBoxAccessories = new ListBox();
+			this.label3 = new Label();
+			this.listBoxType = new ListBox();
 			this.label4 = new Label();
 			this.textBoxName = new TextBox();
 			this.checkBoxStatic = new CheckBox();
@@ -104,22 +118,49 @@ namespace JetCSharp.Insert_Forms
 			this.checkBoxStatic.UseVisualStyleBackColor = true;
 			this.checkBoxStatic.CheckedChanged += new EventHandler(this.Sample_Changed);
 			// 
+			// label3
+			// 
+			this.label3.AutoSize = true;
+			this.label3.Location = new Point(103, 37);
+			this.label3.Name = "label3";
+			this.label3.Size = new Size(37, 13);
+			this.label3.TabIndex = 4;
+			this.label3.Text = "Type :";
+			// 
+			// listBoxType
+			// 
+			this.listBoxType.FormattingEnabled = true;
+			this.listBoxType.Items.AddRange(new object[] {
+				"bool",
+				"byte",
+				"short",
+				"int",
+				"long",
+				"float",
+				"single",
+				"string"});
+			this.listBoxType.Location = new Point(103, 53);
+			this.listBoxType.Name = "listBoxType";
+			this.listBoxType.Size = new Size(63, 121);
+			this.listBoxType.TabIndex = 5;
+			this.listBoxType.SelectedIndexChanged += new EventHandler(this.Sample_Changed);
+			// 
 			// label4
 			// 
 			this.label4.AutoSize = true;
-			this.label4.Location = new Point(103, 37);
+			this.label4.Location = new Point(191, 37);
 			this.label4.Name = "label4";
 			this.label4.Size = new Size(41, 13);
-			this.label4.TabIndex = 4;
+			this.label4.TabIndex = 6;
 			this.label4.Text = "Name :";
 			// 
 			// textBoxName
 			// 
-			this.textBoxName.Location = new Point(103, 53);
+			this.textBoxName.Location = new Point(191, 53);
 			this.textBoxName.MaxLength = 30;
 			this.textBoxName.Name = "textBoxName";
 			this.textBoxName.Size = new Size(181, 20);
-			this.textBoxName.TabIndex = 5;
+			this.textBoxName.TabIndex = 7;
 			this.textBoxName.TextChanged += new EventHandler(this.Sample_Changed);
 			// 
 			// label5
@@ -128,7 +169,7 @@ namespace JetCSharp.Insert_Forms
 			this.label5.Location = new Point(12, 192);
 			this.label5.Name = "label5";
 			this.label5.Size = new Size(48, 13);
-			this.label5.TabIndex = 8;
+			this.label5.TabIndex = 10;
 			this.label5.Text = "Sample :";
 			// 
 			// labelSample
@@ -138,16 +179,16 @@ namespace JetCSharp.Insert_Forms
 			this.labelSample.Location = new Point(13, 209);
 			this.labelSample.Name = "labelSample";
 			this.labelSample.Padding = new Padding(5, 0, 0, 0);
-			this.labelSample.Size = new Size(271, 48);
-			this.labelSample.TabIndex = 9;
+			this.labelSample.Size = new Size(359, 48);
+			this.labelSample.TabIndex = 11;
 			this.labelSample.TextAlign = ContentAlignment.MiddleLeft;
 			// 
 			// buttonInsert
 			// 
-			this.buttonInsert.Location = new Point(128, 146);
+			this.buttonInsert.Location = new Point(216, 146);
 			this.buttonInsert.Name = "buttonInsert";
 			this.buttonInsert.Size = new Size(75, 26);
-			this.buttonInsert.TabIndex = 6;
+			this.buttonInsert.TabIndex = 8;
 			this.buttonInsert.Text = "&Insert";
 			this.buttonInsert.UseVisualStyleBackColor = true;
 			this.buttonInsert.Click += new EventHandler(this.ButtonInsert_Click);
@@ -155,10 +196,10 @@ namespace JetCSharp.Insert_Forms
 			// buttonCancel
 			// 
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(209, 146);
+			this.buttonCancel.Location = new Point(297, 146);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new Size(75, 26);
-			this.buttonCancel.TabIndex = 7;
+			this.buttonCancel.TabIndex = 9;
 			this.buttonCancel.Text = "&Cancel";
 			this.buttonCancel.UseVisualStyleBackColor = true;
 			// 
@@ -167,15 +208,17 @@ namespace JetCSharp.Insert_Forms
 			this.AcceptButton = this.buttonInsert;
 			this.AutoScaleMode = AutoScaleMode.None;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(296, 267);
+			this.ClientSize = new Size(384, 267);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonInsert);
 			this.Controls.Add(this.labelSample);
 			this.Controls.Add(this.checkBoxStatic);
 			this.Controls.Add(this.textBoxName);
+			this.Controls.Add(this.listBoxType);
 			this.Controls.Add(this.listBoxAccessories);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.label4);
+			this.Controls.Add(this.label3);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -192,8 +235,12 @@ namespace JetCSharp.Insert_Forms
 
 		void FormInsertBlockLoad(object sender, EventArgs e)
 		{
-			// Fires the change handler, building the preview before display.
+			// These assignments fire the change handler, building the preview before display;
+			// the first type is "void" for a method and index 3 is "int" for a property.
 			listBoxAccessories.SelectedIndex = 0;
+			if (typed) {
+				listBoxType.SelectedIndex = (blockType == "method") ? 0 : 3;
+			}
 			
 			textBoxName.SelectAll();
 		}
@@ -205,14 +252,21 @@ namespace JetCSharp.Insert_Forms
 		void Sample_Changed(object sender, EventArgs e)
 		{
 			// Private, static, class and Class1 give "private static class Class1" and an empty
-			// body in braces on their own lines.
+			// body in braces on their own lines; a method puts its type and "()" before the body,
+			// and a property is "int Property1 { get; set; }".
 			block = "";
 			if (accessories && listBoxAccessories.SelectedIndex > 0) {
 				block += listBoxAccessories.Text.ToLower() + " ";
 			}
 			if (checkBoxStatic.Checked) { block += "static "; }
 			
-			block += blockType + " " + textBoxName.Text + "\r\n{\r\n}";
+			if (!typed) {
+				block += blockType + " " + textBoxName.Text + "\r\n{\r\n}";
+			} else if (blockType == "method") {
+				block += listBoxType.Text.ToLower() + " " + textBoxName.Text + "()\r\n{\r\n}";
+			} else {
+				block += listBoxType.Text.ToLower() + " " + textBoxName.Text + " { get; set; }";
+			}
 			
 			labelSample.Text = block;
 		}

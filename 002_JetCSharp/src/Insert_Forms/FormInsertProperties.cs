@@ -1,16 +1,16 @@
 namespace JetCSharp.Insert_Forms
 {
 	/// <summary>
-	/// The method dialog for an auto-property: no void type and no body.
+	/// The block dialog for an auto-property: a type, a name, get and set.
 	/// </summary>
-	public class FormInsertProperties : FormInsertMethod
+	public class FormInsertProperties : FormInsertBlock
 	{
-		public FormInsertProperties() : base(false)
+		public FormInsertProperties() : base("property", true)
 		{
 		}
 		
 		public string Properties {
-			get { return Method; }
+			get { return Block; }
 		}
 	}
 }
