@@ -98,7 +98,6 @@ namespace JetCSharp
 			// 
 			// buttonClose
 			// 
-			this.buttonClose.DialogResult = DialogResult.Cancel;
 			this.buttonClose.Location = new Point(287, 41);
 			this.buttonClose.Name = "buttonClose";
 			this.buttonClose.Size = new Size(83, 26);
