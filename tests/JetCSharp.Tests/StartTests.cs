@@ -50,16 +50,19 @@ namespace JetCSharp.Tests
         [Fact]
         public void ApplicationDataPathIsMadeAndFoundAndOverwrittenOnlyWhenAsked()
         {
-            string path = ZalsaRixClass.GetApplicationDataPath("ZalsaRixTest");
-            ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", true);
-            File.WriteAllText(Path.Combine(path, "kept.txt"), "");
+            Ui.Run(() =>
+            {
+                string path = ZalsaRixClass.GetApplicationDataPath("ZalsaRixTest");
+                ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", true);
+                File.WriteAllText(Path.Combine(path, "kept.txt"), "");
 
-            ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", false);
-            Assert.True(File.Exists(Path.Combine(path, "kept.txt")));
+                ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", false);
+                Assert.True(File.Exists(Path.Combine(path, "kept.txt")));
 
-            ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", true);
-            Assert.True(Directory.Exists(path));
-            Assert.Empty(Directory.GetFiles(path));
+                ZalsaRixClass.CreateApplicationDataPath("ZalsaRixTest", true);
+                Assert.True(Directory.Exists(path));
+                Assert.Empty(Directory.GetFiles(path));
+            });
         }
     }
 }
