@@ -1788,8 +1788,13 @@ namespace JetCSharp
                 // Replacing Text moves the caret to the start, so the caret is put back where the
                 // cut began.
                 var startIndex = textBoxCode.SelectionStart;
+                // Mono's SelectionLength counts each line break in the selection two too many, and
+                // setting Text under a selection of many lines throws there. SelectedText's length
+                // is read instead, and the selection is collapsed before the text is replaced.
+                var length = textBoxCode.SelectedText.Length;
                 Clipboard.SetText(textBoxCode.SelectedText);
-                textBoxCode.Text = textBoxCode.Text.Remove(textBoxCode.SelectionStart, textBoxCode.SelectionLength);
+                textBoxCode.SelectionLength = 0;
+                textBoxCode.Text = textBoxCode.Text.Remove(startIndex, length);
                 textBoxCode.SelectionStart = startIndex;
             }
         }
@@ -1809,17 +1814,21 @@ namespace JetCSharp
         private void MenuEditPaste_Click(object sender, EventArgs e)
         {
             var startIndex = textBoxCode.SelectionStart;
+            textBoxCode.SelectionLength = 0;
             textBoxCode.Text = textBoxCode.Text.Insert(textBoxCode.SelectionStart, Clipboard.GetText());
             textBoxCode.SelectionStart = startIndex + Clipboard.GetText().Length;
         }
 
         private void MenuEditDelete_Click(object sender, EventArgs e)
         {
-            textBoxCode.Text = textBoxCode.Text.Remove(textBoxCode.SelectionStart, textBoxCode.SelectionLength);
+            var length = textBoxCode.SelectedText.Length;
+            textBoxCode.SelectionLength = 0;
+            textBoxCode.Text = textBoxCode.Text.Remove(textBoxCode.SelectionStart, length);
         }
 
         private void MenuEditClear_Click(object sender, EventArgs e)
         {
+            textBoxCode.SelectionLength = 0;
             textBoxCode.Clear();
         }
 
@@ -1858,7 +1867,8 @@ namespace JetCSharp
             if (textBoxCode.SelectionLength > 0)
             {
                 val1 = textBoxCode.SelectionStart;
-                val2 = textBoxCode.SelectionLength;
+                val2 = textBoxCode.SelectedText.Length;
+                textBoxCode.SelectionLength = 0;
                 textBoxCode.Text = textBoxCode.Text.Insert(val1, "/*");
                 textBoxCode.Text = textBoxCode.Text.Insert(val1 + val2 + 2, "*/");
                 textBoxCode.SelectionStart = val1 + val2 + 4;
@@ -1918,7 +1928,8 @@ namespace JetCSharp
             if (textBoxCode.SelectionLength > 0)
             {
                 val1 = textBoxCode.SelectionStart;
-                int val2 = textBoxCode.SelectionLength;
+                int val2 = textBoxCode.SelectedText.Length;
+                textBoxCode.SelectionLength = 0;
                 textBoxCode.Text = textBoxCode.Text.Insert(val1, "{\r\n");
                 // "{\r\n" added 3 characters, so the selection now ends at val1 + val2 + 3.
                 textBoxCode.Text = textBoxCode.Text.Insert(val1 + val2 + 3, "\r\n}");

@@ -46,6 +46,56 @@ namespace JetCSharp.Tests
         }
 
         [Fact]
+        public void EditAndInsertActOnExactlyASelectionOfSeveralLines()
+        {
+            Ui.Run(() =>
+            {
+                using (FormJetCSharp form = Ui.ShowMain())
+                {
+                    TextBox code = Ui.Find<TextBox>(form, "textBoxCode");
+                    code.Text = "int a;\r\nint b;\r\nint c;";
+                    code.Select(0, 16);
+                    Ui.Menu(form, "menuEditDelete");
+                    Assert.Equal("int c;", code.Text);
+
+                    code.Text = "int a;\r\nint b;\r\nint c;";
+                    code.SelectAll();
+                    Ui.Menu(form, "menuInsertBlock");
+                    Assert.Equal("{\r\nint a;\r\nint b;\r\nint c;\r\n}", code.Text);
+
+                    // Forty lines, taller than the box, added a line at a time as New As does.
+                    string page = "";
+                    code.Text = "";
+                    for (int line = 0; line < 40; line++)
+                    {
+                        page += "int a" + line + ";\r\n";
+                        code.Text += "int a" + line + ";\r\n";
+                    }
+                    code.SelectAll();
+                    Ui.Menu(form, "menuInsertComment");
+                    Assert.Equal("/*" + page + "*/", code.Text);
+
+                    code.SelectAll();
+                    Ui.Menu(form, "menuEditCut");
+                    Assert.Equal("", code.Text);
+                    Ui.Menu(form, "menuEditPaste");
+                    code.SelectAll();
+                    Ui.Menu(form, "menuEditPaste");
+                    Assert.Equal("/*" + page + "*//*" + page + "*/", code.Text);
+
+                    code.SelectAll();
+                    Ui.Menu(form, "menuEditDelete");
+                    Assert.Equal("", code.Text);
+
+                    code.Text = page;
+                    code.SelectAll();
+                    Ui.Menu(form, "menuEditClear");
+                    Assert.Equal("", code.Text);
+                }
+            });
+        }
+
+        [Fact]
         public void FindSelectsEachMatchInTurnAndStartsAgain()
         {
             Ui.Run(() =>
