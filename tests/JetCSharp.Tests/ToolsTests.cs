@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using JetCSharp.Properties;
 using Xunit;
@@ -16,9 +17,11 @@ namespace JetCSharp.Tests
                 using (FormJetCSharp form = Ui.ShowMain())
                 {
                     string font = null, size = null;
+                    string[] fonts = null;
                     Ui.Answer<FormOptions>(options =>
                     {
                         font = (string)Ui.Find<ListBox>(options, "listBoxFont").SelectedItem;
+                        fonts = Ui.Find<ListBox>(options, "listBoxFont").Items.Cast<string>().ToArray();
                         size = (string)Ui.Find<ListBox>(options, "listBoxFontSize").SelectedItem;
                         Ui.Find<ListBox>(options, "listBoxFontSize").SelectedItem = "14";
                         Ui.Find<CheckBox>(options, "checkBoxFontBold").Checked = true;
@@ -37,6 +40,22 @@ namespace JetCSharp.Tests
                     Assert.False(Settings.Default.History);
                     Assert.True(Settings.Default.HistorySuccess);
                     Assert.Equal(code, Settings.Default.Font);
+
+                    // Each listed font, once saved, is the one selected when Options opens again.
+                    foreach (string next in fonts.Concat(new[] { font }))
+                    {
+                        string selected = null;
+                        Ui.Answer<FormOptions>(options =>
+                        {
+                            selected = (string)Ui.Find<ListBox>(options, "listBoxFont").SelectedItem;
+                            Ui.Find<ListBox>(options, "listBoxFont").SelectedItem = next;
+                            Ui.Click(options, "buttonSave");
+                        });
+                        Ui.Menu(form, "menuToolsOptions");
+                        Assert.Equal(font, selected);
+                        Assert.Equal(next, Ui.Find<TextBox>(form, "textBoxCode").Font.Name);
+                        font = next;
+                    }
                 }
                 Settings.Default.Reset();
             });
