@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 
 using System.Windows.Forms;
 
@@ -1190,9 +1191,9 @@ namespace JetCSharp
         }
 
         /// <summary>
-        /// Shared prompt logic. Choosing Cancel, or Yes and then cancelling the save dialog, leaves
-        /// the document and its "*" unchanged. FormClosing, NewDocument and
-        /// MenuFileNewWindows_Click detect this by rechecking labelIsChanged.Visible afterwards.
+        /// Shared prompt logic. Choosing Cancel, or Yes and then cancelling the save dialog or a
+        /// save that fails, leaves the document and its "*" unchanged. FormClosing, NewDocument
+        /// and MenuFileNewWindows_Click detect this by rechecking labelIsChanged.Visible afterwards.
         /// </summary>
         private void MenuFileNew_Click(object sender, EventArgs e)
         {
@@ -1210,14 +1211,20 @@ namespace JetCSharp
                         {
                             SaveFile();
 
-                            NewFile();
+                            if (!labelIsChanged.Visible)
+                            {
+                                NewFile();
+                            }
                         }
                     }
                     else
                     {
                         SaveFile();
 
-                        NewFile();
+                        if (!labelIsChanged.Visible)
+                        {
+                            NewFile();
+                        }
                     }
                 }
                 else if (dialog == DialogResult.No)
@@ -1234,8 +1241,8 @@ namespace JetCSharp
         }
 
         /// <summary>
-        /// Same save prompt as New, followed by the open dialog. Cancel stops before any dialog is
-        /// shown.
+        /// Same save prompt as New, followed by the open dialog. Cancel, or a save that was
+        /// cancelled or failed, stops before the open dialog is shown.
         /// </summary>
         private void MenuFileOpen_Click(object sender, EventArgs e)
         {
@@ -1251,21 +1258,27 @@ namespace JetCSharp
                         {
                             SaveFile();
 
-                            NewFile();
+                            if (!labelIsChanged.Visible)
+                            {
+                                NewFile();
+                            }
                         }
                     }
                     else
                     {
                         SaveFile();
 
-                        NewFile();
+                        if (!labelIsChanged.Visible)
+                        {
+                            NewFile();
+                        }
                     }
                 }
                 else if (dialog == DialogResult.No)
                 {
                     NewFile();
                 }
-                if (dialog != DialogResult.Cancel)
+                if (!labelIsChanged.Visible)
                 {
                     OpenFile();
                 }
@@ -1367,21 +1380,31 @@ namespace JetCSharp
         }
 
         /// <summary>
-        /// Writes the text to the path in textBoxFile and marks the document as saved.
+        /// Writes the text to the path in textBoxFile and, once it is written, marks the document
+        /// as saved.
         /// </summary>
         private void SaveFile()
         {
+            // FileMode.Create overwrites an existing file completely. A write that fails is
+            // reported, and the document stays marked unsaved.
+            try
+            {
+                using (FileStream stream = new FileStream(textBoxFile.Text, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.UTF8))
+                {
+                    writer.Write(textBoxCode.Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
             // Cleared before ShowOutputFileName so the output name is taken from the real path
             // rather than the untitled name.
             isNewFile = false;
             labelIsChanged.Visible = false;
-
-            // FileMode.Create overwrites an existing file completely.
-            FileStream stream = new FileStream(textBoxFile.Text, FileMode.Create, FileAccess.Write, FileShare.None);
-            StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.UTF8);
-            writer.Write(textBoxCode.Text);
-            writer.Close();
-            stream.Close();
 
             ShowOutputFileName();
         }
@@ -1713,28 +1736,30 @@ namespace JetCSharp
                     JetCSharpCompilerParameters, textBoxFile.Text);
             }
 
-            if (JetCSharpCompilerResults.Errors.Count > 0)
+            // Warnings are listed too, but only errors are counted and fail the build.
+            int errorCount = JetCSharpCompilerResults.Errors.Cast<CompilerError>().Count(item => !item.IsWarning);
+            if (errorCount > 0)
             {
                 textBoxResult.Text += "---------------------------------------------------------\r\n";
-                textBoxResult.Text += JetCSharpCompilerResults.Errors.Count.ToString();
-                textBoxResult.Text += (JetCSharpCompilerResults.Errors.Count == 1) ?
+                textBoxResult.Text += errorCount.ToString();
+                textBoxResult.Text += (errorCount == 1) ?
                     " Error\r\n" :
                     " Errors\r\n";
             }
             var errorText = new System.Text.StringBuilder();
             foreach (CompilerError item in JetCSharpCompilerResults.Errors)
             {
-                errorText.AppendLine("- Error " + item.ErrorNumber + ": (" +
+                errorText.AppendLine((item.IsWarning ? "- Warning " : "- Error ") + item.ErrorNumber + ": (" +
                     item.Line.ToString() + "," + item.Column.ToString() + ") : " + item.ErrorText);
             }
             textBoxResult.Text += errorText.ToString();
 
-            if (JetCSharpCompilerResults.Errors.Count > 0)
+            if (errorCount > 0)
             {
                 textBoxResult.ForeColor = Color.Red;
                 textBoxResult.Text += "Build unsuccessful.";
                 toolStatusLabel.Text = "Build unsuccessful, " +
-                    JetCSharpCompilerResults.Errors.Count.ToString() + " Error(s)";
+                    errorCount.ToString() + " Error(s)";
             }
             else
             {
@@ -1751,9 +1776,9 @@ namespace JetCSharp
             if (Settings.Default.History)
             {
                 string data;
-                if (JetCSharpCompilerResults.Errors.Count > 0)
+                if (errorCount > 0)
                 {
-                    data = "\r\n\r\n/* " + JetCSharpCompilerResults.Errors.Count.ToString() + 
+                    data = "\r\n\r\n/* " + errorCount.ToString() + 
                         " Error(s)\r\n" + errorText.ToString() + "*/";
                 }
                 else
@@ -1765,13 +1790,13 @@ namespace JetCSharp
         }
 
         /// <summary>
-        /// Builds first, then starts the output only when the build reported nothing and the target
-        /// is not Library (index 2), since a DLL cannot be started.
+        /// Builds first, then starts the output only when the build reported no error and the
+        /// target is not Library (index 2), since a DLL cannot be started.
         /// </summary>
         private void CompileRun()
         {
             CompileBuild();
-            if (JetCSharpCompilerResults.Errors.Count == 0 && comboBoxTarget.SelectedIndex != 2)
+            if (!JetCSharpCompilerResults.Errors.HasErrors && comboBoxTarget.SelectedIndex != 2)
             {
                 Process.Start(JetCSharpCompilerParameters.OutputAssembly);
             }

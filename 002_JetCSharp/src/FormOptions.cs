@@ -66,13 +66,14 @@ namespace JetCSharp
 		
 		private void DisplayFontSample()
 		{
-			// Builds the same font the save writes, so the sample shows what will be stored.
-			labelSample.Font = new Font(listBoxFont.SelectedItem.ToString(), float.Parse(listBoxFontSize.SelectedItem.ToString()), (checkBoxFontBold.Checked ? FontStyle.Bold : FontStyle.Regular));
+			// Builds the same font the save writes, so the sample shows what will be stored. A list
+			// with no entry selected keeps the stored family or size.
+			labelSample.Font = new Font((listBoxFont.SelectedItem ?? Properties.Settings.Default.Font.FontFamily.Name).ToString(), (listBoxFontSize.SelectedItem == null) ? Properties.Settings.Default.Font.Size : float.Parse(listBoxFontSize.SelectedItem.ToString()), (checkBoxFontBold.Checked ? FontStyle.Bold : FontStyle.Regular));
 		}
 		
 		void ButtonSave_Click(object sender, EventArgs e)
 		{
-			Properties.Settings.Default.Font = new Font(listBoxFont.SelectedItem.ToString(), float.Parse(listBoxFontSize.SelectedItem.ToString()), (checkBoxFontBold.Checked ? FontStyle.Bold : FontStyle.Regular));
+			Properties.Settings.Default.Font = new Font((listBoxFont.SelectedItem ?? Properties.Settings.Default.Font.FontFamily.Name).ToString(), (listBoxFontSize.SelectedItem == null) ? Properties.Settings.Default.Font.Size : float.Parse(listBoxFontSize.SelectedItem.ToString()), (checkBoxFontBold.Checked ? FontStyle.Bold : FontStyle.Regular));
 			Properties.Settings.Default.History = checkBoxHistory.Checked;
 			Properties.Settings.Default.HistorySuccess = checkBoxHistorySuccess.Checked;
 			Properties.Settings.Default.ResultWordWrap = checkBoxResultWordWrap.Checked;

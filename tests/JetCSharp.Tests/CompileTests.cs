@@ -62,7 +62,7 @@ namespace JetCSharp.Tests
                 using (FormJetCSharp form = Ui.ShowMain())
                 {
                     Ui.Find<TextBox>(form, "textBoxCode").Text =
-                        "public class A { public static void Main() { System.IO.File.WriteAllText(@\"" + trace + "\", \"ran\"); } }";
+                        "public class A { public static void Main() { int unused; System.IO.File.WriteAllText(@\"" + trace + "\", \"ran\"); } }";
 
                     Ui.Menu(form, "menuCompileRun");
 
@@ -105,11 +105,12 @@ namespace JetCSharp.Tests
                     });
                     Ui.Click(form, "buttonRefAdd");
                     Ui.Menu(form, "menuCompileBuild");
-                    Assert.Contains("CS0168", result.Text);
+                    Assert.Contains("- Warning CS0168", result.Text);
+                    Assert.EndsWith("Build finished successfully.", result.Text);
 
                     Ui.Find<ComboBox>(form, "comboBoxWarningLevel").SelectedIndex = 0;
                     Ui.Menu(form, "menuCompileBuild");
-                    Assert.EndsWith("Build finished successfully.", result.Text);
+                    Assert.DoesNotContain("CS0168", result.Text);
                     Assert.True(File.Exists(Path.Combine(Program.GetOutputFolderName(), Ui.Find<TextBox>(form, "textBoxOutputFile").Text)));
 
                     references.SelectedItem = "System.Drawing.dll";

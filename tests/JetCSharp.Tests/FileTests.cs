@@ -105,6 +105,50 @@ namespace JetCSharp.Tests
         }
 
         [Fact]
+        public void ACancelledOrFailedSaveKeepsTheUnsavedDocument()
+        {
+            Ui.Run(() =>
+            {
+                string source = Path.Combine(Ui.NewFolder(), "App.cs");
+                File.WriteAllText(source, "class App {}");
+                using (FormJetCSharp form = Ui.ShowMain())
+                {
+                    TextBox code = Ui.Find<TextBox>(form, "textBoxCode");
+                    code.Text = "class A {}";
+                    bool opened = false;
+                    System.IDisposable open = null;
+                    Ui.AnswerMessage("Yes");
+                    Ui.Answer(f => f.GetType().Name == "DialogForm", save =>
+                    {
+                        open = Ui.Answer(f => f.GetType().Name == "DialogForm" && f != save, f =>
+                        {
+                            opened = true;
+                            f.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                        });
+                        save.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                    });
+                    Ui.Menu(form, "menuFileOpen");
+                    open.Dispose();
+                    Assert.False(opened);
+                    Assert.Equal("class A {}", code.Text);
+
+                    Ui.AnswerMessage("No");
+                    Ui.AnswerFile(source);
+                    Ui.Menu(form, "menuFileOpen");
+                    // The file turns into a folder, which cannot be written.
+                    File.Delete(source);
+                    Directory.CreateDirectory(source);
+                    code.Text = "class B {}";
+                    var titles = Ui.AnswerMessage("Yes", "OK");
+                    Ui.Menu(form, "menuFileNew");
+                    Assert.Equal("Unsaved file;Error;", titles());
+                    Assert.Equal("class B {}", code.Text);
+                    Assert.True(Ui.Find<Label>(form, "labelIsChanged").Visible);
+                }
+            });
+        }
+
+        [Fact]
         public void SavedDocumentIsSavedAgainAndBuiltBesideItsSource()
         {
             Ui.Run(() =>

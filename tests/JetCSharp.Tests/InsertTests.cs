@@ -66,13 +66,22 @@ namespace JetCSharp.Tests
                     Assert.Equal("private static string name = \"Ada\";", code.SelectedText);
 
                     code.Select(0, 0);
+                    Ui.Answer<FormInsertVariable>(dialog =>
+                    {
+                        Ui.Find<ListBox>(dialog, "listBoxType").SelectedIndex = 6;
+                        Ui.Click(dialog, "buttonInsert");
+                    });
+                    Ui.Menu(form, "menuInsertVariable");
+                    Assert.Equal("double var1;", code.SelectedText);
+
+                    code.Select(0, 0);
                     Ui.Answer<FormInsertUsing>(dialog =>
                     {
                         Ui.Find<ListBox>(dialog, "listBoxUsing").SelectedItem = "System.Xml";
                         Ui.Click(dialog, "buttonInsert");
                     });
                     Ui.Menu(form, "menuInsertUsing");
-                    Assert.StartsWith("using System.Xml;{", code.Text);
+                    Assert.StartsWith("using System.Xml;double var1;{", code.Text);
                 }
             });
         }

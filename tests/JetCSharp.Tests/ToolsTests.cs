@@ -56,6 +56,17 @@ namespace JetCSharp.Tests
                         Assert.Equal(next, Ui.Find<TextBox>(form, "textBoxCode").Font.Name);
                         font = next;
                     }
+
+                    // A stored size that the list lacks is kept when only the font is chosen.
+                    Settings.Default.Font = new Font("Tahoma", 10.5f);
+                    Ui.Answer<FormOptions>(options =>
+                    {
+                        Ui.Find<ListBox>(options, "listBoxFont").SelectedItem = "Arial";
+                        Ui.Click(options, "buttonSave");
+                    });
+                    Ui.Menu(form, "menuToolsOptions");
+                    Assert.Equal("Arial", Settings.Default.Font.Name);
+                    Assert.Equal(10.5f, Settings.Default.Font.Size);
                 }
                 Settings.Default.Reset();
             });

@@ -76,9 +76,10 @@ namespace JetCSharp.Tests
         }
 
         /// <summary>
-        /// Once a window that match picks is open, act answers it from within its modal loop.
+        /// Once a window that match picks is open, act answers it from within its modal loop;
+        /// disposing the result stops waiting for it.
         /// </summary>
-        public static void Answer(Func<Form, bool> match, Action<Form> act)
+        public static IDisposable Answer(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             Form seen = null;
@@ -95,6 +96,7 @@ namespace JetCSharp.Tests
                 seen = form;
             };
             timer.Start();
+            return timer;
         }
 
         public static void Answer<T>(Action<T> act) where T : Form

@@ -23,6 +23,8 @@ namespace JetCSharp.Tests
                     Assert.Equal(new System.Drawing.Size(2, 100), line.Size);
                     line.Width = 8;
                     Assert.Equal(2, line.Width);
+                    line.BorderLinePolarity = BorderLine.LinePolarity.Vertical;
+                    Assert.Equal(new System.Drawing.Size(2, 100), line.Size);
                 }
             });
         }

@@ -55,6 +55,8 @@ namespace ZalsaRix.Controls
             get { return this.linePolarity; }
             set
             {
+                // The same polarity again leaves the line as it is; only a change turns it.
+                if (this.linePolarity == value) { return; }
                 // The field is set before Size so that OnSizeChanged clamps the thin side for the
                 // new polarity.
                 this.linePolarity = value;

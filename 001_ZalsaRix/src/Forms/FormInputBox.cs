@@ -225,12 +225,14 @@ namespace ZalsaRix.Forms
         /// <returns></returns>
         public static string GetValue(IWin32Window windowOwner ,string message, string title, string value , bool allowempty)
         {
-            FormInputBox form = new FormInputBox(message, title, value, allowempty);
-            // Cancel, Esc or the close box give an empty string, which is the same result as an
-            // accepted empty answer.
-            if (form.ShowDialog(windowOwner) == DialogResult.OK)
-                return form.Value; 
-            return ""; 
+            using (FormInputBox form = new FormInputBox(message, title, value, allowempty))
+            {
+                // Cancel, Esc or the close box give an empty string, which is the same result as an
+                // accepted empty answer.
+                if (form.ShowDialog(windowOwner) == DialogResult.OK)
+                    return form.Value; 
+                return ""; 
+            }
         }
 
         #endregion

@@ -137,7 +137,7 @@ namespace JetCSharp.Insert_Forms
 				"int",
 				"long",
 				"float",
-				"single",
+				"double",
 				"string"});
 			this.listBoxType.Location = new Point(103, 53);
 			this.listBoxType.Name = "listBoxType";
