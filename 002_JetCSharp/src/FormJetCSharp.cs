@@ -26,7 +26,7 @@ namespace JetCSharp
     /// </summary>
     public class FormJetCSharp : Form
     {
-        #region Constraint
+        #region Constant
 
         /// <summary>
         /// Untitled documents are named this prefix plus fileNumber, e.g. "Untitled-3". The same
@@ -1152,9 +1152,6 @@ namespace JetCSharp
             false;
         }
 
-        [Conditional("DEBUG")]
-        void Temp__() { }
-
         #endregion
 
         #region Help menu
@@ -1888,20 +1885,20 @@ namespace JetCSharp
 
         private void MenuInsertComment_Click(object sender, EventArgs e)
         {
-            int val1, val2;
+            int selectionStart, selectionLength;
             if (textBoxCode.SelectionLength > 0)
             {
-                val1 = textBoxCode.SelectionStart;
-                val2 = textBoxCode.SelectedText.Length;
+                selectionStart = textBoxCode.SelectionStart;
+                selectionLength = textBoxCode.SelectedText.Length;
                 textBoxCode.SelectionLength = 0;
-                textBoxCode.Text = textBoxCode.Text.Insert(val1, "/*");
-                textBoxCode.Text = textBoxCode.Text.Insert(val1 + val2 + 2, "*/");
-                textBoxCode.SelectionStart = val1 + val2 + 4;
+                textBoxCode.Text = textBoxCode.Text.Insert(selectionStart, "/*");
+                textBoxCode.Text = textBoxCode.Text.Insert(selectionStart + selectionLength + 2, "*/");
+                textBoxCode.SelectionStart = selectionStart + selectionLength + 4;
                 return;
             }
 
             int indStart = textBoxCode.SelectionStart;
-            int indTemp = textBoxCode.SelectionStart;
+            int caretIndex = textBoxCode.SelectionStart;
             // At the end of the text the scan starts one earlier.
             if (textBoxCode.SelectionStart == textBoxCode.Text.Length)
             {
@@ -1936,7 +1933,7 @@ namespace JetCSharp
                         }
                         // Shifts the caret by the 2 inserted characters so it stays at the same
                         // spot in the code.
-                        textBoxCode.SelectionStart = indTemp + 2;
+                        textBoxCode.SelectionStart = caretIndex + 2;
                         break;
                     }
                 }
@@ -1949,24 +1946,25 @@ namespace JetCSharp
         /// </summary>
         private void MenuInsertBlock_Click(object sender, EventArgs e)
         {
-            int val1;
+            int selectionStart;
             if (textBoxCode.SelectionLength > 0)
             {
-                val1 = textBoxCode.SelectionStart;
-                int val2 = textBoxCode.SelectedText.Length;
+                selectionStart = textBoxCode.SelectionStart;
+                int selectionLength = textBoxCode.SelectedText.Length;
                 textBoxCode.SelectionLength = 0;
-                textBoxCode.Text = textBoxCode.Text.Insert(val1, "{\r\n");
-                // "{\r\n" added 3 characters, so the selection now ends at val1 + val2 + 3.
-                textBoxCode.Text = textBoxCode.Text.Insert(val1 + val2 + 3, "\r\n}");
+                textBoxCode.Text = textBoxCode.Text.Insert(selectionStart, "{\r\n");
+                // "{\r\n" added 3 characters, so the selection now ends at selectionStart +
+                // selectionLength + 3.
+                textBoxCode.Text = textBoxCode.Text.Insert(selectionStart + selectionLength + 3, "\r\n}");
                 // Caret goes after the closing "\r\n}", 3 more characters on.
-                textBoxCode.SelectionStart = val1 + val2 + 3 + 3;
+                textBoxCode.SelectionStart = selectionStart + selectionLength + 3 + 3;
                 return;
             }
 
-            val1 = textBoxCode.SelectionStart;
+            selectionStart = textBoxCode.SelectionStart;
             // "{\r\n}" is 4 characters, matching the selection length on the next line.
             textBoxCode.Text = textBoxCode.Text.Insert(textBoxCode.SelectionStart, "{\r\n}");
-            textBoxCode.Select(val1, 4);
+            textBoxCode.Select(selectionStart, 4);
         }
 
         private void MenuInsertVariable_Click(object sender, EventArgs e)
