@@ -202,7 +202,7 @@ namespace ZalsaRix
         /// Gets the author email URL.
         /// </summary>
         /// <value>The author email URL.</value>
-        public static string SydanexEmailUrl { get { return String.Format("mailto:author@mail.example"); } }
+        public static string SydanexEmailUrl { get { return "mailto:author@mail.example"; } }
         
         /// <summary>
         /// Send an email to the author.

@@ -29,15 +29,15 @@ namespace ZalsaRix.Controls
                 switch (lineType)
                 {
                     case LineType.Classic:
-                        this.DestroydGraphicObjects();
+                        this.DestroyGraphicObjects();
                         this.linePen = new Pen(Color.FromArgb(160, 160, 160));
                         break;
                     case LineType.Modern:
-                        this.DestroydGraphicObjects();
+                        this.DestroyGraphicObjects();
                         this.linePen = new Pen(Color.FromArgb(213, 223, 229));
                         break;
                     case LineType.Pop:
-                        this.DestroydGraphicObjects();
+                        this.DestroyGraphicObjects();
                         this.linePen = new Pen(Color.FromArgb(224, 224, 224));
                         break;
                 }
@@ -202,7 +202,7 @@ namespace ZalsaRix.Controls
         /// Disposes the pen but keeps the reference. Callers either assign a new pen right after or
         /// are disposing the control.
         /// </summary>
-        private void DestroydGraphicObjects()
+        private void DestroyGraphicObjects()
         {
             if (this.linePen != null)
                 this.linePen.Dispose();
@@ -214,7 +214,7 @@ namespace ZalsaRix.Controls
         protected override void Dispose(bool disposing)
         {
             // Runs on both the Dispose and finalizer paths, so the pen is released either way.
-            this.DestroydGraphicObjects();
+            this.DestroyGraphicObjects();
             if (disposing && (components != null))
             {
                 components.Dispose();
