@@ -130,7 +130,6 @@ namespace JetCSharp.Insert_Forms
 		void ListBoxUsing_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Using replaces the whole text, e.g. "System.Xml" gives "using System.Xml;".
-			usings = "";
 			Using = "using "+listBoxUsing.Text+";";
 		}
 
